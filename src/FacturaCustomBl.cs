@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using AccesoDatos;
+using Npgsql;
+using Entidades;
+
+namespace WebFront
+{
+    public class FacturaCustomBl
+    {
+        /// <summary>
+        /// This static connection is shadowed by the local one in ConvertirDataSet and is not used
+        /// by the methods shown.
+        /// </summary>
+        protected static NpgsqlConnection Conexion = new NpgsqlConnection();
+
+
+
+
+        /// <summary>
+        /// Builds a DataSet named FACTURAS holding the tables Factura, DetalleFactura,
+        /// FacturaImpuesto and FacturaDevolucion for one invoice. NumeroFactura is matched against
+        /// Id_Factura. If the invoice is missing, the set comes back empty and every step after the
+        /// first lookup is skipped.
+        /// </summary>
+        public static DataSet ConvertirDataSet(long NumeroFactura, long CodigoPedido, string stringConexion, out string strError, bool EsAnulacion)
+        {
+            NpgsqlConnection Conexion = new NpgsqlConnection();
+            // A fresh connection is never open, so the string is always assigned and a new
+            // connection opened on each call. The method does not close it.
+            if (Conexion.State != ConnectionState.Open)
+            {
+                if (string.IsNullOrEmpty(Conexion.ConnectionString))
+                    Conexion.ConnectionString = stringConexion;
+                Conexion.Open();
+            }
+            string Tipo = "";
+            long Numero = 0;
+            long Id_Factura = 0;
+            long IdTercero = 0;
+            DataSet dts = new DataSet("FACTURAS");
+            try
+            {
+                Filtro filtro = new Filtro();
+                filtro.criterios.Add(Factura.nuevoCriterio(Factura.Elemento.Id_Factura, Criterio.EOperadorBinario.Igual, NumeroFactura));
+                DataTable dt = null;
+                DataRow drD = null;
+
+                dt = FacturaBl.ObtenerFacturaDS(filtro, Conexion, out strError);
+                if (dt != null)
+                {
+                    if (dt.Rows.Count > 0)
+                    {
+                        drD = dt.Rows[0];
+                        Tipo = dt.Rows[0]["Tipo"].ToString();
+                        // Convert.ToInt32 throws for values above Int32.MaxValue; that exception
+                        // is caught below and ends up in strError.
+                        Numero = Convert.ToInt32(dt.Rows[0]["Numero"].ToString());
+                        Id_Factura = Convert.ToInt32(dt.Rows[0]["Id_Factura"].ToString());
+                        IdTercero = Convert.ToInt64(dt.Rows[0]["CodigoTercero"].ToString());
+                        //obtenemos varios datos enl a tabla factura
+                        DataTable DT = new DataTable("Factura");
+                        DT = GeneralBl.CopiaTabla(dt, "", "");
+                        foreach (DataColumn idt in DT.Columns)
+                        {
+                            // Unspecified mode writes the dates without a time zone offset when
+                            // the set is serialized, so the stored values are not shifted to local
+                            // time.
+                            if (idt.DataType == typeof(DateTime))
+                            {
+                                idt.DateTimeMode = DataSetDateTime.Unspecified;
+                            }
+                        }
+                        DT.TableName = "Factura";
+                        dts.Tables.Add(DT);
+
+                        // The related tables are looked up by the Id_Factura read from the found
+                        // row. Each one is added only when its query returns a table, so some may
+                        // be absent.
+                        filtro = new Filtro();
+                        filtro.criterios.Add(DetalleFactura.nuevoCriterio(DetalleFactura.Elemento.Id_Factura, Criterio.EOperadorBinario.Igual, Id_Factura));
+                        dt = DetalleFacturaBl.ObtenerDetalleFacturaDS(filtro, Conexion, out strError);
+                        if (dt != null)
+                        {
+                            //obtenemos detalle factura                    
+                            DT = new DataTable("DetalleFactura");
+                            DT = GeneralBl.CopiaTabla(dt, "", "");
+                            DT.TableName = "DetalleFactura";
+                            dts.Tables.Add(DT);
+                        }
+
+                        filtro = new Filtro();
+                        // Taxes and returns are linked through Id_FacturaGenerada rather than
+                        // Id_Factura.
+                        filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaGenerada, Criterio.EOperadorBinario.Igual, Id_Factura));
+                        dt = FacturaImpuestoBl.ObtenerFacturaImpuestoDS(filtro, Conexion, out strError);
+                        if (dt != null)
+                        {
+                            DT = new DataTable("FacturaImpuesto");
+                            DT = GeneralBl.CopiaTabla(dt, "", "");
+                            DT.TableName = "FacturaImpuesto";
+                            dts.Tables.Add(DT);
+                        }
+                        filtro = new Filtro();
+                        filtro.criterios.Add(FacturaDevolucion.nuevoCriterio(FacturaDevolucion.Elemento.Id_FacturaGenerada, Criterio.EOperadorBinario.Igual, Id_Factura));
+                        dt = FacturaDevolucionBl.ObtenerFacturaDevolucionDS(filtro, Conexion, out strError);
+                        if (dt != null)
+                        {
+                            DT = new DataTable("FacturaDevolucion");
+                            DT = GeneralBl.CopiaTabla(dt, "", "");
+                            DT.TableName = "FacturaDevolucion";
+                            dts.Tables.Add(DT);
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                // Only the stack trace is kept, not the exception message. A strError left by an
+                // earlier lookup is overwritten, and the partly filled set is still returned.
+                strError = e.StackTrace;            
+            }
+            return dts;
+        }
+
+        /// <summary>
+        /// Updates the invoice through the custom data layer's CUFE routine, choosing the row by
+        /// Id_Factura.
+        /// </summary>
+        public static long ActualizarFacturaCUFE(Factura TFactura, NpgsqlConnection conexion, out string error)
+        {
+            Filtro filtro = new Filtro();
+            filtro.criterios.Add(Factura.nuevoCriterio(Factura.Elemento.Id_Factura, Criterio.EOperadorBinario.Igual, TFactura.Id_Factura));
+            return FacturaCustomDALC.updateCUFES(TFactura, filtro, conexion, out error);
+        }
+    }
+}
