@@ -242,6 +242,7 @@ namespace WebFront
 				if (Agregar)
 				{
 					Parametro nuevo = new Parametro();
+					nuevo.Id_Parametro = GeneralBl.SiguienteIdTabla("Parametro", conexion);
 					nuevo.Aplicacion = CodigoAplicacion;
 					nuevo.CodigoEmpresa = CodigoEmpresa;
 					nuevo.CodigoParametro = CodigoParametro;
@@ -311,6 +312,7 @@ namespace WebFront
 					if (Agregar)
 					{
 						Parametro nuevo = new Parametro();
+						nuevo.Id_Parametro = GeneralBl.SiguienteIdTabla("Parametro", conexion);
 						nuevo.Aplicacion = CodigoAplicacion;
 						nuevo.CodigoEmpresa = CodigoEmpresa;
 						nuevo.CodigoParametro = CodigoParametro;
