@@ -25,9 +25,9 @@ namespace WebFront
         /// </summary>
         public static DataSet ConvertirDataSet(long NumeroFactura, long CodigoPedido, string stringConexion, out string strError, bool EsAnulacion)
         {
-            NpgsqlConnection Conexion = new NpgsqlConnection();
+            using NpgsqlConnection Conexion = new NpgsqlConnection();
             // A fresh connection is never open, so the string is always assigned and a new
-            // connection opened on each call. The method does not close it.
+            // connection opened on each call. It is closed when the method returns.
             if (Conexion.State != ConnectionState.Open)
             {
                 if (string.IsNullOrEmpty(Conexion.ConnectionString))
@@ -38,6 +38,7 @@ namespace WebFront
             long Numero = 0;
             long Id_Factura = 0;
             long IdTercero = 0;
+            string errorPaso;
             DataSet dts = new DataSet("FACTURAS");
             try
             {
@@ -76,7 +77,7 @@ namespace WebFront
 
                         // The related tables are looked up by the Id_Factura read from the found
                         // row. Each one is added only when its query returns a table, so some may
-                        // be absent.
+                        // be absent; strError keeps the first lookup's error.
                         filtro = new Filtro();
                         filtro.criterios.Add(DetalleFactura.nuevoCriterio(DetalleFactura.Elemento.Id_Factura, Criterio.EOperadorBinario.Igual, Id_Factura));
                         dt = DetalleFacturaBl.ObtenerDetalleFacturaDS(filtro, Conexion, out strError);
@@ -93,7 +94,8 @@ namespace WebFront
                         // Taxes and returns are linked through Id_FacturaGenerada rather than
                         // Id_Factura.
                         filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaGenerada, Criterio.EOperadorBinario.Igual, Id_Factura));
-                        dt = FacturaImpuestoBl.ObtenerFacturaImpuestoDS(filtro, Conexion, out strError);
+                        dt = FacturaImpuestoBl.ObtenerFacturaImpuestoDS(filtro, Conexion, out errorPaso);
+                        if (string.IsNullOrEmpty(strError)) strError = errorPaso;
                         if (dt != null)
                         {
                             DT = new DataTable("FacturaImpuesto");
@@ -103,7 +105,8 @@ namespace WebFront
                         }
                         filtro = new Filtro();
                         filtro.criterios.Add(FacturaDevolucion.nuevoCriterio(FacturaDevolucion.Elemento.Id_FacturaGenerada, Criterio.EOperadorBinario.Igual, Id_Factura));
-                        dt = FacturaDevolucionBl.ObtenerFacturaDevolucionDS(filtro, Conexion, out strError);
+                        dt = FacturaDevolucionBl.ObtenerFacturaDevolucionDS(filtro, Conexion, out errorPaso);
+                        if (string.IsNullOrEmpty(strError)) strError = errorPaso;
                         if (dt != null)
                         {
                             DT = new DataTable("FacturaDevolucion");
@@ -116,9 +119,9 @@ namespace WebFront
             }
             catch (Exception e)
             {
-                // Only the stack trace is kept, not the exception message. A strError left by an
-                // earlier lookup is overwritten, and the partly filled set is still returned.
-                strError = e.StackTrace;            
+                // The exception message replaces a strError left by an earlier lookup; the partly
+                // filled set is still returned.
+                strError = e.Message;
             }
             return dts;
         }

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Linq;
 using AccesoDatos;
+using Npgsql;
 
 public class FacturaCustomBlTests : PruebaBd
 {
@@ -35,5 +36,10 @@ public class FacturaCustomBlTests : PruebaBd
         DataSet set = FacturaCustomBl.ConvertirDataSet(99, 0, Cadena, out e, false);
         Assert.Empty(set.Tables);
         Assert.Equal("", e);
+
+        // Con una sola conexión en el pool, la segunda llamada abre solo si la primera cerró la suya.
+        string unaConexion = new NpgsqlConnectionStringBuilder(Cadena) { MaxPoolSize = 1, Timeout = 2 }.ConnectionString;
+        FacturaCustomBl.ConvertirDataSet(99, 0, unaConexion, out e, false);
+        Assert.Empty(FacturaCustomBl.ConvertirDataSet(99, 0, unaConexion, out e, false).Tables);
     }
 }
