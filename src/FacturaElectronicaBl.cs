@@ -127,7 +127,7 @@ namespace WebFront
             // The update matches only on Id_FacturaElectronica. The entity's Id must already be
             // set, and no other field narrows which row is changed.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.IGUAL, TFacturaElectronica.Id_FacturaElectronica));
+            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica));
             return FacturaElectronicaDALC.updateS(TFacturaElectronica, filtro, conexion, out error);
         }
         /// <summary>
@@ -143,7 +143,7 @@ namespace WebFront
             // Same Id-only match as the non-transactional overload, but it runs inside the
             // caller's transaction, so the change is kept only if that transaction commits.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.IGUAL, TFacturaElectronica.Id_FacturaElectronica));
+            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica));
             return FacturaElectronicaDALC.updateS(TFacturaElectronica, filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -158,7 +158,7 @@ namespace WebFront
             // Only the Id is read from the entity. The other fields play no part in choosing which
             // row is deleted.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.IGUAL, TFacturaElectronica.Id_FacturaElectronica));
+            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica));
             return FacturaElectronicaDALC.deleteS(filtro, conexion, out error);
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace WebFront
         public static long EliminarFacturaElectronica(FacturaElectronica TFacturaElectronica, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.IGUAL, TFacturaElectronica.Id_FacturaElectronica));
+            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica));
             return FacturaElectronicaDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -206,7 +206,7 @@ namespace WebFront
                 filtro = new Filtro();
             // This modifies the caller's Filtro object. Reusing the same filter for another call
             // carries this criterion along, and calling again adds it a second time.
-            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Activo, Criterio.EOperadorBinario.IGUAL, 1));
+            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Activo, Criterio.EOperadorBinario.Igual, 1));
             DataTable dt = FacturaElectronicaDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             FacturaElectronica tabla = new FacturaElectronica();
             List<string> campos = tabla.getCampos();

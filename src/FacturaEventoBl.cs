@@ -124,7 +124,7 @@ namespace WebFront
             // The update is keyed only by Id_FacturaEvento, so it must be set on the entity. No
             // other field limits which rows change.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.IGUAL, TFacturaEvento.Id_FacturaEvento));
+            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento));
             return FacturaEventoDALC.updateS(TFacturaEvento, filtro, conexion, out error);
         }
         /// <summary>
@@ -139,7 +139,7 @@ namespace WebFront
         {
             // Same Id-only match, executed inside the caller's transaction.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.IGUAL, TFacturaEvento.Id_FacturaEvento));
+            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento));
             return FacturaEventoDALC.updateS(TFacturaEvento, filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -154,7 +154,7 @@ namespace WebFront
             // Only the Id is used. The rest of the entity is ignored when choosing the row to
             // delete.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.IGUAL, TFacturaEvento.Id_FacturaEvento));
+            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento));
             return FacturaEventoDALC.deleteS(filtro, conexion, out error);
         }
         /// <summary>
@@ -168,7 +168,7 @@ namespace WebFront
         public static long EliminarFacturaEvento(FacturaEvento TFacturaEvento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.IGUAL, TFacturaEvento.Id_FacturaEvento));
+            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento));
             return FacturaEventoDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -202,7 +202,7 @@ namespace WebFront
                 filtro = new Filtro();
             // Adds Activo = 1 to the caller's own Filtro instance. Reusing it repeats or carries
             // over this criterion.
-            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Activo, Criterio.EOperadorBinario.IGUAL, 1));
+            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Activo, Criterio.EOperadorBinario.Igual, 1));
             DataTable dt = FacturaEventoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             FacturaEvento tabla = new FacturaEvento();
             List<string> campos = tabla.getCampos();

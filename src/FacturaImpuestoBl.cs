@@ -122,7 +122,7 @@ namespace WebFront
             // Matches only on Id_FacturaImpuesto. The entity must carry the Id of the row to
             // update.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.IGUAL, TFacturaImpuesto.Id_FacturaImpuesto));
+            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto));
             return FacturaImpuestoDALC.updateS(TFacturaImpuesto, filtro, conexion, out error);
         }
         /// <summary>
@@ -137,7 +137,7 @@ namespace WebFront
         {
             // Same Id-only match, inside the caller's transaction.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.IGUAL, TFacturaImpuesto.Id_FacturaImpuesto));
+            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto));
             return FacturaImpuestoDALC.updateS(TFacturaImpuesto, filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -151,7 +151,7 @@ namespace WebFront
         {
             // Deletion uses only the entity's Id. Other field values are ignored.
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.IGUAL, TFacturaImpuesto.Id_FacturaImpuesto));
+            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto));
             return FacturaImpuestoDALC.deleteS(filtro, conexion, out error);
         }
         /// <summary>
@@ -165,7 +165,7 @@ namespace WebFront
         public static long EliminarFacturaImpuesto(FacturaImpuesto TFacturaImpuesto, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.IGUAL, TFacturaImpuesto.Id_FacturaImpuesto));
+            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto));
             return FacturaImpuestoDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -197,7 +197,7 @@ namespace WebFront
             if (filtro == null)
                 filtro = new Filtro();
             // Mutates the passed Filtro. A second call with the same object adds Activo = 1 again.
-            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Activo, Criterio.EOperadorBinario.IGUAL, 1));
+            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Activo, Criterio.EOperadorBinario.Igual, 1));
             DataTable dt = FacturaImpuestoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             FacturaImpuesto tabla = new FacturaImpuesto();
             List<string> campos = tabla.getCampos();

@@ -101,7 +101,7 @@ namespace WebFront
 
             Filtro filtro = new Filtro();
 
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
             long resultado = PaisDALC.updateS(TPais, filtro, conexion, out error);
 
@@ -113,7 +113,7 @@ namespace WebFront
 
             Filtro filtro = new Filtro();
 
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
             long resultado = PaisDALC.updateS(TPais, filtro, conexion, transaccion, out error);
 
@@ -131,7 +131,7 @@ namespace WebFront
 
             Filtro filtro = new Filtro();
 
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
             long resultado = PaisDALC.deleteS(filtro, conexion, out error);
 
@@ -143,7 +143,7 @@ namespace WebFront
 
             Filtro filtro = new Filtro();
 
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
             long resultado = PaisDALC.deleteS(filtro, conexion, transaccion, out error);
 
@@ -188,7 +188,7 @@ namespace WebFront
 
             // The criterion is added to the caller's own Filtro, so a Filtro reused across calls
             // gains one more estado criterion each time.
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.estado, Criterio.EOperadorBinario.igual, 1));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.estado, Criterio.EOperadorBinario.Igual, 1));
 
             
             DataTable resultado = PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);

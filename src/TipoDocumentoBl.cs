@@ -68,7 +68,7 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Update is limited to the row whose Id_TipoDocumento matches the entity, so the Id
             // must be set before calling; the returned count reports how many rows changed.
-            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.IGUAL, TTipoDocumento.Id_TipoDocumento));
+            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
             long reg = TipoDocumentoDALC.updateS(TTipoDocumento, filtro, conexion, out error);
             return reg;
         }
@@ -76,7 +76,7 @@ namespace WebFront
         public static long ActualizarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.IGUAL, TTipoDocumento.Id_TipoDocumento));
+            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
             long reg = TipoDocumentoDALC.updateS(TTipoDocumento, filtro, conexion, transaccion, out error);
             return reg;
         }
@@ -85,14 +85,14 @@ namespace WebFront
         {
             Filtro filtro = new Filtro();
             // Deletion is keyed only on Id_TipoDocumento; other fields of the entity are ignored.
-            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.IGUAL, TTipoDocumento.Id_TipoDocumento));
+            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
             long reg = TipoDocumentoDALC.deleteS(filtro, conexion, out error);
             return reg;
         }
         public static long EliminarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.IGUAL, TTipoDocumento.Id_TipoDocumento));
+            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
             long reg = TipoDocumentoDALC.deleteS(filtro, conexion, transaccion, out error);
             return reg;
         }
@@ -117,7 +117,7 @@ namespace WebFront
             // Each call appends a Combo = 1 criterion to the caller's filter object, so a Filtro
             // reused across calls collects duplicate criteria; a null filter is replaced by a new
             // one first.
-            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Combo, Criterio.EOperadorBinario.IGUAL, 1));
+            filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Combo, Criterio.EOperadorBinario.Igual, 1));
 
             DataTable dt = TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             TipoDocumento e = new TipoDocumento();

@@ -5,10 +5,7 @@ namespace Entidades
     /// </summary>
     public class Criterio
     {
-        /// <summary>
-        /// Los llamadores escriben el mismo operador de tres formas; las tres son un solo valor.
-        /// </summary>
-        public enum EOperadorBinario { Igual, IGUAL = Igual, igual = Igual }
+        public enum EOperadorBinario { Igual }
 
         public string Campo { get; }
         public EOperadorBinario Operador { get; }
