@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.OleDb;
-using System.Data.Sql;
-using System.Data.SqlClient;
 using AccesoDatos;
 using Npgsql;
 using Entidades;
-using System.Net.NetworkInformation;
-using System.Net.NetworkInformation;
 namespace WebFront
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 
 using Npgsql;
-using WebFront;
 
 namespace WebFront
 {
