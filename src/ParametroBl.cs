@@ -250,7 +250,7 @@ namespace WebFront
 				    // Descripcion is set to the default value as well, and the row is created
 				    // active (Estado 1).
 				    nuevo.Descripcion = strValorDefecto;
-				    nuevo.Estado = (Int16)1;
+				    nuevo.Estado = 1;
 			   
 					// Any insert error is left in strerror, but the default is still returned.
 					AgregarParametro(nuevo, conexion, out strerror);
@@ -318,7 +318,7 @@ namespace WebFront
 						nuevo.CodigoParametro = CodigoParametro;
 						nuevo.Valor = strValorDefecto;
 						nuevo.Descripcion = strValorDefecto;
-                        nuevo.Estado = (Int16)1;
+                        nuevo.Estado = 1;
 						
 						AgregarParametro(nuevo, conexion, out strerror);
 
