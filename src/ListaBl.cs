@@ -16,9 +16,7 @@ namespace WebFront
         public static DataTable ObtenerLista(string Tabla, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
           
-            DataTable resultado = ListaDALC.getListDS(Tabla, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDS(Tabla, filtro, 0, 0, conexion, out error);
         }
 
         /// <summary>
@@ -27,9 +25,7 @@ namespace WebFront
         public static DataTable ObtenerListaPagina(string Tabla, Filtro filtro, NpgsqlConnection conexion, out string error, int pagina=1, int registrosPagina = 50)
         {
       
-            DataTable resultado = ListaDALC.getListDS(Tabla, filtro, pagina, registrosPagina, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDS(Tabla, filtro, pagina, registrosPagina, conexion, out error);
         }
         /// <summary>
         /// CodigoEmpresa is handed to the data layer apart from the filter criteria.
@@ -37,17 +33,13 @@ namespace WebFront
         public static DataTable ObtenerListaEmpresa(string Tabla,string CodigoEmpresa, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
            
-            DataTable resultado = ListaDALC.getListEmpresaDS(Tabla, CodigoEmpresa, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListEmpresaDS(Tabla, CodigoEmpresa, filtro, 0, 0, conexion, out error);
         }
 
         public static DataTable ObtenerLista(string Tabla, bool ValidaEmpresa, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
            
-            DataTable resultado = ListaDALC.getListDS(Tabla, filtro, 0, 0 ,conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDS(Tabla, filtro, 0, 0 ,conexion, out error);
         }
 
 
@@ -59,9 +51,7 @@ namespace WebFront
         public static DataTable ObtenerListaCompleta(string Tabla, Filtro filtro , NpgsqlConnection conexion, out string error)
         {
            
-            DataTable resultado = ListaDALC.getListDSC(Tabla, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDSC(Tabla, filtro, 0, 0, conexion, out error);
         }
         /// <summary>
         /// Paged form of ObtenerListaCompleta; pagina and Registros reach the data layer unchecked.
@@ -69,24 +59,18 @@ namespace WebFront
         public static DataTable ObtenerListaCompleta(string Tabla, Filtro filtro, int pagina, int Registros, NpgsqlConnection conexion, out string error)
         {
 
-            DataTable resultado = ListaDALC.getListDSC(Tabla, filtro, pagina, Registros, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDSC(Tabla, filtro, pagina, Registros, conexion, out error);
         }
         //este metodo solo se pone para comprobar si un valor esta o no en la DB, el listado solo se llena con los datos principales, como el id, nombre, etc.
         public static DataTable ObtenerListaC(string Tabla, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            DataTable resultado = ListaDALC.getListCDS(Tabla, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListCDS(Tabla, filtro, 0, 0, conexion, out error);
         }
         public static DataTable ObtenerListaCEmpresa(string Tabla, string CodigoEmpresa , Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            DataTable resultado = ListaDALC.getListCDSEmpresa(Tabla, CodigoEmpresa, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListCDSEmpresa(Tabla, CodigoEmpresa, filtro, 0, 0, conexion, out error);
 
         }
 
@@ -96,9 +80,7 @@ namespace WebFront
         public static DataTable ObtenerLista(string Tabla, string campos, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            DataTable resultado = ListaDALC.getListDS(Tabla, campos, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDS(Tabla, campos, filtro, 0, 0, conexion, out error);
         }
 
         /// <summary>
@@ -107,25 +89,19 @@ namespace WebFront
         public static DataTable ObtenerListaPagina(string Tabla, string campos, Filtro filtro, NpgsqlConnection conexion, out string error, int pagina = 1, int registrosPagina = 50)
         {
 
-            DataTable resultado = ListaDALC.getListDS(Tabla, campos, filtro, pagina, registrosPagina, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDS(Tabla, campos, filtro, pagina, registrosPagina, conexion, out error);
         }
 
         public static DataTable ObtenerListaEmpresa(string Tabla, string CodigoEmpresa, string campos, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            DataTable resultado = ListaDALC.getListEmpresaDS(Tabla, CodigoEmpresa, campos, filtro, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListEmpresaDS(Tabla, CodigoEmpresa, campos, filtro, 0, 0, conexion, out error);
         }
 
         public static DataTable ObtenerListaCriterio(string Tabla, Filtro filtro, NpgsqlConnection conexion, string sql, out string error)
         {
       
-            DataTable resultado = ListaDALC.getListSTablaCriterio(Tabla, conexion, sql, out error);
-          
-            return resultado;
+            return ListaDALC.getListSTablaCriterio(Tabla, conexion, sql, out error);
         }
 
         /// <summary>
@@ -134,9 +110,7 @@ namespace WebFront
         public static DataTable ObtenerListaCustom(string sql,  NpgsqlConnection conexion, out string error)
         {
 
-            DataTable resultado = ListaDALC.getListDSCustom(sql, 0, 0, conexion, out error);
-
-            return resultado;
+            return ListaDALC.getListDSCustom(sql, 0, 0, conexion, out error);
         }
 
         /// <summary>
@@ -146,42 +120,32 @@ namespace WebFront
         public static long MaxCampo(string Tabla,string Campo, NpgsqlConnection conexion, out string error)
         {
 
-            long resultado = ListaDALC.GetMaxCampo(Tabla,  Campo, conexion, out error);
-
-            return resultado;
+            return ListaDALC.GetMaxCampo(Tabla,  Campo, conexion, out error);
         }
 
         public static string MaxCampoString(string Tabla, string Campo,Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
             
-            string resultado = ListaDALC.GetMaxCampoString(Tabla, Campo, filtro, conexion, out error);
-
-            return resultado;
+            return ListaDALC.GetMaxCampoString(Tabla, Campo, filtro, conexion, out error);
         }
 
         public static long MinCampo(string Tabla,string Campo,Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            long resultado = ListaDALC.GetMinCampo(Tabla, Campo, filtro, conexion, out error);
-
-            return resultado;
+            return ListaDALC.GetMinCampo(Tabla, Campo, filtro, conexion, out error);
         }
 
         public static string CasteoSQL(string Dato, string TipoDato, NpgsqlConnection conexion, out string error)
         {
 
-            string resultado = ListaDALC.GetCasteoSQL(Dato, TipoDato, conexion, out error);
-
-            return resultado;
+            return ListaDALC.GetCasteoSQL(Dato, TipoDato, conexion, out error);
         }
 
         public static string PalabraReservadaFormato(string Tabla, string Campo, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            string resultado = ListaDALC.GetPalabraReservadaFormato(Tabla, Campo, filtro, conexion, out error);
-
-            return resultado;
+            return ListaDALC.GetPalabraReservadaFormato(Tabla, Campo, filtro, conexion, out error);
         }
 
         #endregion

@@ -18,34 +18,26 @@ namespace WebFront
         public static List<Pais> ObtenerPais(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
           
-            List<Pais> resultado = PaisDALC.getListS(filtro, 0, 0, conexion, null, out error);
-
-            return resultado;
+            return PaisDALC.getListS(filtro, 0, 0, conexion, null, out error);
         }
 
 
         public static List<Pais> ObtenerPais(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
           
-            List<Pais> resultado = PaisDALC.getListS(filtro, 0, 0, conexion, transaccion, out error);
-    
-            return resultado;
+            return PaisDALC.getListS(filtro, 0, 0, conexion, transaccion, out error);
         }
 
         public static DataTable ObtenerPaisDS(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
         
-            DataTable resultado = PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);
-      
-            return resultado;
+            return PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);
         }
 
         public static DataTable ObtenerPaisDS(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
      
-            DataTable resultado = PaisDALC.getListDS(filtro, 0, 0, conexion, transaccion, out error);
-     
-            return resultado;
+            return PaisDALC.getListDS(filtro, 0, 0, conexion, transaccion, out error);
         }
 
         /// <summary>
@@ -54,17 +46,13 @@ namespace WebFront
         public static Pais ObtenerPaisE(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
 
-            Pais resultado = PaisDALC.getElementS(filtro, conexion, null, out error);
-
-            return resultado;
+            return PaisDALC.getElementS(filtro, conexion, null, out error);
         }
 
         public static Pais ObtenerPaisE(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
 
-            Pais resultado = PaisDALC.getElementS(filtro, conexion, transaccion, out error);
-
-            return resultado;
+            return PaisDALC.getElementS(filtro, conexion, transaccion, out error);
         }
 
 
@@ -77,17 +65,13 @@ namespace WebFront
         /// </summary>
         public static long AgregarPais(Pais TPais, NpgsqlConnection conexion, out string error)
         {     
-            long resultado = PaisDALC.createS(TPais, conexion, out error);
-
-            return resultado;
+            return PaisDALC.createS(TPais, conexion, out error);
         }
 
         public static long AgregarPais(Pais TPais, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
   
-            long resultado = PaisDALC.createS(TPais, conexion, transaccion, out error);
-    
-            return resultado;
+            return PaisDALC.createS(TPais, conexion, transaccion, out error);
         }
         #endregion
 
@@ -102,9 +86,7 @@ namespace WebFront
 
             filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
-            long resultado = PaisDALC.updateS(TPais, filtro, conexion, out error);
-
-            return resultado;
+            return PaisDALC.updateS(TPais, filtro, conexion, out error);
         }
 
         public static long ActualizarPais(Pais TPais, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
@@ -114,9 +96,7 @@ namespace WebFront
 
             filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
-            long resultado = PaisDALC.updateS(TPais, filtro, conexion, transaccion, out error);
-
-            return resultado;
+            return PaisDALC.updateS(TPais, filtro, conexion, transaccion, out error);
         }
 
         #endregion
@@ -132,9 +112,7 @@ namespace WebFront
 
             filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
-            long resultado = PaisDALC.deleteS(filtro, conexion, out error);
-
-            return resultado;
+            return PaisDALC.deleteS(filtro, conexion, out error);
         }
 
         public static long EliminarPais(Pais TPais, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
@@ -144,9 +122,7 @@ namespace WebFront
 
             filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
 
-            long resultado = PaisDALC.deleteS(filtro, conexion, transaccion, out error);
-
-            return resultado;
+            return PaisDALC.deleteS(filtro, conexion, transaccion, out error);
         }
 
         /// <summary>
@@ -157,18 +133,14 @@ namespace WebFront
         {
 
             
-            long resultado = PaisDALC.deleteS(filtro, conexion, out error);
-
-            return resultado;
+            return PaisDALC.deleteS(filtro, conexion, out error);
         }
 
         public static long EliminarTodoPais(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
 
       
-            long resultado = PaisDALC.deleteS(filtro, conexion, transaccion, out error);
-
-            return resultado;
+            return PaisDALC.deleteS(filtro, conexion, transaccion, out error);
         }
 
         #endregion
@@ -229,9 +201,7 @@ namespace WebFront
 
             string error = string.Empty;
 
-            List<Pais> resultado = PaisDALC.getListS(filtro, 0, 0, conexion, null, out error);
-
-            return resultado;
+            return PaisDALC.getListS(filtro, 0, 0, conexion, null, out error);
 
         }
 
@@ -243,9 +213,7 @@ namespace WebFront
 
             string error = string.Empty;
 
-            DataTable resultado = PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);
-
-            return resultado;
+            return PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);
 
         }
 

@@ -18,49 +18,41 @@ namespace WebFront
         {
             // The two zeros passed to getListS are forwarded as given, and a null transaction runs
             // the query outside any transaction.
-            List<TipoDocumento> lista = TipoDocumentoDALC.getListS(filtro, 0, 0, conexion, null, out error);
-            return lista;
+            return TipoDocumentoDALC.getListS(filtro, 0, 0, conexion, null, out error);
         }
 
         public static List<TipoDocumento> ObtenerTipoDocumento(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             // Passing the open transaction lets the read see uncommitted changes made earlier in
             // that same transaction.
-            List<TipoDocumento> lista = TipoDocumentoDALC.getListS(filtro, 0, 0, conexion, transaccion, out error);
-            return lista;
+            return TipoDocumentoDALC.getListS(filtro, 0, 0, conexion, transaccion, out error);
         }
         public static DataTable ObtenerTipoDocumentoDS(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
-            DataTable dt = TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
-            return dt;
+            return TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
         }
         public static DataTable ObtenerTipoDocumentoDS(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            DataTable dt = TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, transaccion, out error);
-            return dt;
+            return TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, transaccion, out error);
         }
 
         public static TipoDocumento ObtenerTipoDocumentoE(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
-            TipoDocumento e = TipoDocumentoDALC.getElementS(filtro, conexion, null, out error);
-            return e;
+            return TipoDocumentoDALC.getElementS(filtro, conexion, null, out error);
         }
 
         public static TipoDocumento ObtenerTipoDocumentoE(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            TipoDocumento e = TipoDocumentoDALC.getElementS(filtro, conexion, transaccion, out error);
-            return e;
+            return TipoDocumentoDALC.getElementS(filtro, conexion, transaccion, out error);
         }
         public static long AgregarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, out string error)
         {
-            long reg = TipoDocumentoDALC.createS(TTipoDocumento, conexion, out error);
-            return reg;
+            return TipoDocumentoDALC.createS(TTipoDocumento, conexion, out error);
         }
 
         public static long AgregarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            long reg = TipoDocumentoDALC.createS(TTipoDocumento, conexion, transaccion, out error);
-            return reg;
+            return TipoDocumentoDALC.createS(TTipoDocumento, conexion, transaccion, out error);
         }
 
         public static long ActualizarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, out string error)
@@ -69,16 +61,14 @@ namespace WebFront
             // Update is limited to the row whose Id_TipoDocumento matches the entity, so the Id
             // must be set before calling; the returned count reports how many rows changed.
             filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
-            long reg = TipoDocumentoDALC.updateS(TTipoDocumento, filtro, conexion, out error);
-            return reg;
+            return TipoDocumentoDALC.updateS(TTipoDocumento, filtro, conexion, out error);
         }
 
         public static long ActualizarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
             filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
-            long reg = TipoDocumentoDALC.updateS(TTipoDocumento, filtro, conexion, transaccion, out error);
-            return reg;
+            return TipoDocumentoDALC.updateS(TTipoDocumento, filtro, conexion, transaccion, out error);
         }
 
         public static long EliminarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, out string error)
@@ -86,15 +76,13 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Deletion is keyed only on Id_TipoDocumento; other fields of the entity are ignored.
             filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
-            long reg = TipoDocumentoDALC.deleteS(filtro, conexion, out error);
-            return reg;
+            return TipoDocumentoDALC.deleteS(filtro, conexion, out error);
         }
         public static long EliminarTipoDocumento(TipoDocumento TTipoDocumento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
             filtro.criterios.Add(TipoDocumento.nuevoCriterio(TipoDocumento.Elemento.Id_TipoDocumento, Criterio.EOperadorBinario.Igual, TTipoDocumento.Id_TipoDocumento));
-            long reg = TipoDocumentoDALC.deleteS(filtro, conexion, transaccion, out error);
-            return reg;
+            return TipoDocumentoDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         /// <summary>
         /// Deletes every row matching the caller's filter, and no criterion is added here, so an
@@ -102,13 +90,11 @@ namespace WebFront
         /// </summary>
         public static long EliminarTodoTipoDocumento(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
-            long reg = TipoDocumentoDALC.deleteS(filtro, conexion, out error);
-            return reg;
+            return TipoDocumentoDALC.deleteS(filtro, conexion, out error);
         }
         public static long EliminarTodoTipoDocumento(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            long reg = TipoDocumentoDALC.deleteS(filtro, conexion, transaccion, out error);
-            return reg;
+            return TipoDocumentoDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         public static DataTable ObtenerTipoDocumentoCombo(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
@@ -144,14 +130,12 @@ namespace WebFront
             // The data layer's error text is received here but never returned, so report callers
             // cannot tell a failure from an empty result.
             string error = string.Empty;
-            List<TipoDocumento> lista = TipoDocumentoDALC.getListS(filtro, 0, 0, conexion, null, out error);
-            return lista;
+            return TipoDocumentoDALC.getListS(filtro, 0, 0, conexion, null, out error);
         }
         public static DataTable ObtenerTipoDocumentoDSReporte(Filtro filtro, NpgsqlConnection conexion)
         {
             string error = string.Empty;
-            DataTable dt = TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
-            return dt;
+            return TipoDocumentoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
         }
     }
 }
