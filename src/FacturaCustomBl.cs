@@ -44,15 +44,11 @@ namespace WebFront
             {
                 Filtro filtro = new Filtro();
                 filtro.criterios.Add(Factura.nuevoCriterio(Factura.Elemento.Id_Factura, Criterio.EOperadorBinario.Igual, NumeroFactura));
-                DataTable dt = null;
-                DataRow drD = null;
-
-                dt = FacturaBl.ObtenerFacturaDS(filtro, Conexion, out strError);
+                DataTable dt = FacturaBl.ObtenerFacturaDS(filtro, Conexion, out strError);
                 if (dt != null)
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        drD = dt.Rows[0];
                         Tipo = dt.Rows[0]["Tipo"].ToString();
                         // Convert.ToInt32 throws for values above Int32.MaxValue; that exception
                         // is caught below and ends up in strError.
@@ -60,8 +56,7 @@ namespace WebFront
                         Id_Factura = Convert.ToInt32(dt.Rows[0]["Id_Factura"].ToString());
                         IdTercero = Convert.ToInt64(dt.Rows[0]["CodigoTercero"].ToString());
                         //obtenemos varios datos enl a tabla factura
-                        DataTable DT = new DataTable("Factura");
-                        DT = GeneralBl.CopiaTabla(dt, "", "");
+                        DataTable DT = GeneralBl.CopiaTabla(dt, "", "");
                         foreach (DataColumn idt in DT.Columns)
                         {
                             // Unspecified mode writes the dates without a time zone offset when
@@ -84,7 +79,6 @@ namespace WebFront
                         if (dt != null)
                         {
                             //obtenemos detalle factura                    
-                            DT = new DataTable("DetalleFactura");
                             DT = GeneralBl.CopiaTabla(dt, "", "");
                             DT.TableName = "DetalleFactura";
                             dts.Tables.Add(DT);
@@ -98,7 +92,6 @@ namespace WebFront
                         if (string.IsNullOrEmpty(strError)) strError = errorPaso;
                         if (dt != null)
                         {
-                            DT = new DataTable("FacturaImpuesto");
                             DT = GeneralBl.CopiaTabla(dt, "", "");
                             DT.TableName = "FacturaImpuesto";
                             dts.Tables.Add(DT);
@@ -109,7 +102,6 @@ namespace WebFront
                         if (string.IsNullOrEmpty(strError)) strError = errorPaso;
                         if (dt != null)
                         {
-                            DT = new DataTable("FacturaDevolucion");
                             DT = GeneralBl.CopiaTabla(dt, "", "");
                             DT.TableName = "FacturaDevolucion";
                             dts.Tables.Add(DT);
