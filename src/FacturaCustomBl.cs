@@ -57,14 +57,14 @@ namespace WebFront
                         IdTercero = Convert.ToInt64(dt.Rows[0]["CodigoTercero"].ToString());
                         //obtenemos varios datos enl a tabla factura
                         DataTable DT = GeneralBl.CopiaTabla(dt, "", "");
-                        foreach (DataColumn idt in DT.Columns)
+                        foreach (DataColumn columna in DT.Columns)
                         {
                             // Unspecified mode writes the dates without a time zone offset when
                             // the set is serialized, so the stored values are not shifted to local
                             // time.
-                            if (idt.DataType == typeof(DateTime))
+                            if (columna.DataType == typeof(DateTime))
                             {
-                                idt.DateTimeMode = DataSetDateTime.Unspecified;
+                                columna.DateTimeMode = DataSetDateTime.Unspecified;
                             }
                         }
                         DT.TableName = "Factura";

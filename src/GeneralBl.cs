@@ -50,14 +50,14 @@ namespace WebFront
             }
             else
             {
-                long StrReglaR;
-                StrReglaR = (long)Math.Pow(10, 0 - digitos);
-                if (StrReglaR != 0)
+                long Potencia;
+                Potencia = (long)Math.Pow(10, 0 - digitos);
+                if (Potencia != 0)
                 {
-                    Resultado = Valor / StrReglaR;
+                    Resultado = Valor / Potencia;
                     // This also rounds halves to even: 1250 with -2 becomes 12.5, then 12, then
                     // 1200.
-                    Resultado = Math.Round(Resultado, 0) * StrReglaR;
+                    Resultado = Math.Round(Resultado, 0) * Potencia;
                 }
             }
             return Resultado;
